@@ -1,0 +1,26 @@
+using UnityEngine;
+using UnityEngine.Purchasing;
+using Xunit;
+
+public class ShopTests
+{
+    [Fact]
+    public void PacksPayOnlyOnceTheStoreTakesPayment()
+    {
+        GameObject menu = Game.Menu(() => PlayerPrefs.SetString("GooglePlayBuy", "Yes"));
+        Program.Click("ShopButton");
+        GameObject starter = menu.Find("ShopPanel/Starter_pack");
+
+        starter.Click();
+        Assert.Equal(0, PlayerPrefs.GetInt("BattlePoints"));
+        Assert.False(PurchaseManager.CheckBuyState("no_ads"));
+
+        UnityPurchasing.PaymentsSucceed = true;
+        starter.Click();
+        Assert.Equal(15000, PlayerPrefs.GetInt("BattlePoints"));
+        string shown = Game.Output(() => menu.Find("ShopPanel/No_ads").Click());
+        Assert.True(PurchaseManager.CheckBuyState("no_ads"));
+        Assert.Equal("No", PlayerPrefs.GetString("Ads"));
+        Assert.Contains("Ad hidden: banner", shown);
+    }
+}
