@@ -181,7 +181,7 @@ public class CaseSystemRandom : MonoBehaviour
         
         for (int index = 0; index < CaseSystem.CaseItems[id_case - 1].Case_IdItem.Length; index++)
         {
-            if (ItemDatabase.Item[CaseSystem.CaseItems[id_case - 1].Case_IdItem[index]].quality == quality_item)
+            if (ItemDatabase.Item[CaseSystem.CaseItems[id_case - 1].Case_IdItem[index]-1].quality == quality_item)
             {
                 items_id[target_value] = CaseSystem.CaseItems[id_case - 1].Case_IdItem[index];
                target_value++;
@@ -195,7 +195,7 @@ public class CaseSystemRandom : MonoBehaviour
             {
                 for (int index = 0; index < CaseSystem.CaseItems[id_case - 1].Case_IdItem.Length; index++)
                 {
-                    if (ItemDatabase.Item[CaseSystem.CaseItems[id_case - 1].Case_IdItem[index]].quality == "Set")
+                    if (ItemDatabase.Item[CaseSystem.CaseItems[id_case - 1].Case_IdItem[index]-1].quality == "Set")
                     {
                         items_id_set[target_value_set] = CaseSystem.CaseItems[id_case - 1].Case_IdItem[index];
                         target_value_set++;
