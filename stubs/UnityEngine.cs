@@ -243,6 +243,8 @@ namespace UnityEngine
 
         public Transform parent { get { return parentTransform; } set { SetParent(value); } }
 
+        public int childCount { get { return children.Count; } }
+
         /// <summary>The parents' positions plus localPosition.</summary>
         public Vector3 position { get { return parentTransform == null ? localPosition : parentTransform.position + localPosition; } }
 

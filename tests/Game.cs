@@ -21,6 +21,15 @@ static class Game
         return menu;
     }
 
+    /// <summary>The menu with the game panel opened, as StartGame opens it, and its first frame run.</summary>
+    public static GameObject Match(Action before = null)
+    {
+        GameObject gamePanel = Menu(before).Find("GamePanel");
+        gamePanel.SetActive(true);
+        Program.Run(0.1f);
+        return gamePanel;
+    }
+
     public static GameObject Find(this GameObject root, string path)
     {
         return root.transform.Find(path).gameObject;
@@ -29,6 +38,12 @@ static class Game
     public static T Get<T>(this GameObject root, string path)
     {
         return root.Find(path).GetComponent<T>();
+    }
+
+    public static Color32 Tint(this GameObject target)
+    {
+        SpriteRenderer sprite = target.GetComponent<SpriteRenderer>();
+        return sprite != null ? sprite.color : target.GetComponent<UnityEngine.UI.Image>().color;
     }
 
     public static void Click(this GameObject target)
