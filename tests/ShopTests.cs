@@ -1,5 +1,7 @@
+using AppodealAds.Unity.Api;
 using UnityEngine;
 using UnityEngine.Purchasing;
+using UnityEngine.SceneManagement;
 using Xunit;
 
 public class ShopTests
@@ -7,7 +9,11 @@ public class ShopTests
     [Fact]
     public void PacksPayOnlyOnceTheStoreTakesPayment()
     {
-        GameObject menu = Game.Menu(() => PlayerPrefs.SetString("GooglePlayBuy", "Yes"));
+        GameObject menu = Game.Menu(() =>
+        {
+            Appodeal.initialize("", Appodeal.BANNER);
+            PlayerPrefs.SetString("GooglePlayBuy", "Yes");
+        });
         Program.Click("ShopButton");
         GameObject starter = menu.Find("ShopPanel/Starter_pack");
 
@@ -22,5 +28,14 @@ public class ShopTests
         Assert.True(PurchaseManager.CheckBuyState("no_ads"));
         Assert.Equal("No", PlayerPrefs.GetString("Ads"));
         Assert.Contains("Ad hidden: banner", shown);
+
+        // The next menu finds no_ads bought and shows no banner.
+        string reloaded = Game.Output(() =>
+        {
+            SceneManager.LoadScene(1);
+            Program.Run(0.1f);
+        });
+        Assert.DoesNotContain("banner", reloaded);
+        Assert.Equal("No", PlayerPrefs.GetString("Ads"));
     }
 }
