@@ -37,7 +37,7 @@ namespace UnityEngine
         /// </summary>
         public static T Instantiate<T>(T original, Vector3 position, Quaternion rotation, Transform parent) where T : Object
         {
-            GameObject source = original as GameObject ?? ((Component)(Object)original).gameObject;
+            var source = (GameObject)(Object)original;
             var map = new Dictionary<Object, Object>();
             GameObject copy = CopyObjects(source, map);
             foreach (var pair in map)
@@ -48,7 +48,7 @@ namespace UnityEngine
             copy.transform.localPosition = parent == null ? position : position - parent.position;
             foreach (var copied in map.Values)
                 if (copied is MonoBehaviour behaviour) Engine.Send(behaviour, "Awake");
-            return original is GameObject ? (T)(Object)copy : (T)map[original];
+            return (T)(Object)copy;
         }
 
         static GameObject CopyObjects(GameObject source, Dictionary<Object, Object> map)
@@ -102,29 +102,18 @@ namespace UnityEngine
             return value;
         }
 
-        /// <summary>
-        /// Destroys a GameObject with its children and components, or one component; null does
-        /// nothing.
-        /// </summary>
+        /// <summary>Destroys a GameObject with its children and components; null does nothing.</summary>
         public static void Destroy(Object obj)
         {
             if (obj == null) return;
-            if (obj is GameObject gameObject)
-            {
-                gameObject.transform.SetParent(null);
-                Engine.Destroy(gameObject);
-            }
-            else
-            {
-                var component = (Component)obj;
-                component.gameObject.components.Remove(component);
-                component.destroyed = true;
-            }
+            var gameObject = (GameObject)obj;
+            gameObject.transform.SetParent(null);
+            Engine.Destroy(gameObject);
         }
 
         public static void DontDestroyOnLoad(Object target)
         {
-            Transform root = (target as GameObject ?? ((Component)target).gameObject).transform;
+            Transform root = ((Component)target).transform;
             while (root.parent != null) root = root.parent;
             root.gameObject.kept = true;
         }
