@@ -170,9 +170,9 @@ public class EnemyGamePlay : MonoBehaviour{
 									}else{
 										if (UnityEngine.Random.Range(0,250) > 200){
 											int HPAddEnPow = UnityEngine.Random.Range(1,8);
-											Enemy.Enemy[y].EnemyKillHP = Enemy.Enemy[y].EnemyKillHP+HPAddEnPow;
-											if (Enemy.Enemy[y].EnemyKillHP>Enemy.Enemy[y].MaxEnemyKillHP){
-												Enemy.Enemy[y].EnemyKillHP = Enemy.Enemy [y].MaxEnemyKillHP;
+											Enemy.Enemy[x].EnemyKillHP = Enemy.Enemy[x].EnemyKillHP+HPAddEnPow;
+											if (Enemy.Enemy[x].EnemyKillHP>Enemy.Enemy[x].MaxEnemyKillHP){
+												Enemy.Enemy[x].EnemyKillHP = Enemy.Enemy [x].MaxEnemyKillHP;
 											}
 										}
 									}
@@ -193,9 +193,9 @@ public class EnemyGamePlay : MonoBehaviour{
 									}else{
 										if (UnityEngine.Random.Range(0,250) > 200){
 											int HPAddEnPow = UnityEngine.Random.Range(1,8);
-											Enemy.Enemy[y].EnemyKillHP = Enemy.Enemy[y].EnemyKillHP+HPAddEnPow;
-											if (Enemy.Enemy[y].EnemyKillHP>Enemy.Enemy[y].MaxEnemyKillHP){
-												Enemy.Enemy[y].EnemyKillHP = Enemy.Enemy [y].MaxEnemyKillHP;
+											Enemy.Enemy[x].EnemyKillHP = Enemy.Enemy[x].EnemyKillHP+HPAddEnPow;
+											if (Enemy.Enemy[x].EnemyKillHP>Enemy.Enemy[x].MaxEnemyKillHP){
+												Enemy.Enemy[x].EnemyKillHP = Enemy.Enemy [x].MaxEnemyKillHP;
 											}
 										}
 									}

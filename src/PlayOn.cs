@@ -183,6 +183,11 @@ PLAYBUTTONANIM.SetBool("Ready", false);
                     ShopPanel.SetActive(false);
                     HowToPlay.SetActive(true);
                     HowToPlayPanel.SetActive(false);
+                    if (activebutton == 4)
+                    {
+                        StatisticsPanel.SetActive(false);
+                        StatisticPanelAnim.SetBool("Stop", true);
+                    }
                     // No tab stays highlighted in the matching view, and every tab stays open to
                     // hover.
                     activebutton = 0;

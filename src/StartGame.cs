@@ -51,11 +51,11 @@ public class StartGame : MonoBehaviour
         }
         else
         {
-            if (second <= 0)
+            if (second == 0)
             {
-                // Runs every frame after the countdown ends, so a new fade coroutine starts each
-                // frame until this object stops updating.
+                // Runs once when the countdown ends: second drops below 0, so the fade starts once.
                 StartCoroutine(musicend());
+                second -= 1;
             }
         }
     }

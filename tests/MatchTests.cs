@@ -120,6 +120,25 @@ public class MatchTests
         Program.Run(115);
         Assert.Contains(bots, bot => bot.kill > 0);
         Assert.Equal((100 - bots.Count(bot => !bot.alive)).ToString(), gamePanel.Get<Text>("AliveText").text);
+
+        // Two bots left, standing still: the far stronger one only lands hits, so it never regains HP.
+        foreach (Enemy bot in bots) bot.alive = false;
+        foreach (Enemy bot in bots.Take(2))
+        {
+            bot.alive = true;
+            bot.coordinatex = gamePanel.Get<PlayerGamePlay>("RunButton").Player.coordinatex + 100;
+            bot.minstep = bot.maxstep = 0;
+            bot.timetodeath = bot.maxtimetodeath = 1000;
+        }
+        bots[0].SkillEnemy = 0;
+        bots[0].EnemyKillHP = 1000;
+        bots[0].MaxEnemyKillHP = 2000;
+        bots[1].SkillEnemy = 100000;
+        bots[1].EnemyKillHP = 1;
+        bots[1].MaxEnemyKillHP = 100;
+        Program.Run(100);
+        Assert.NotEqual(1000, bots[0].EnemyKillHP);
+        Assert.Equal(1, bots[1].EnemyKillHP);
     }
 
     [Fact]

@@ -59,7 +59,10 @@ public class MenuTests
     public void PlayCountsDownFadesTheMusicAndOpensTheMatch()
     {
         GameObject menu = Game.Menu();
+        Program.Click("StatisticsButton");
         Program.Click("PlayButton");
+        Assert.False(menu.Find("StatisticsPanel").activeSelf);
+        Assert.True(menu.Get<Animator>("StatisticsPanel").GetBool("Stop"));
         Assert.True(menu.Find("PanelStarting").activeSelf);
         Assert.False(menu.Find("BattlePointsPanel").activeSelf);
 
@@ -71,6 +74,10 @@ public class MenuTests
         Program.Click("PlayButton");
         Program.Run(4.5f);
         Assert.Equal("1", menu.Get<Text>("PanelStarting/SecondStart").text);
+        Assert.False(menu.Find("GamePanel").activeSelf);
+        // One fade: 0.05 every half second from the menu's 0.3.
+        Program.Run(1.5f);
+        Assert.InRange(menu.Get<AudioSource>("MenuSound").volume, 0.1f, 0.2f);
         Assert.False(menu.Find("GamePanel").activeSelf);
         Program.Run(3);
         Assert.True(menu.Find("GamePanel").activeSelf);
