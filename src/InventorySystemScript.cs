@@ -78,7 +78,7 @@ public class InventorySystemScript : MonoBehaviour
     /// </summary>
     public void AddItem(int id_item)
     {
-        bool not_found = false;
+        bool found = false;
         // The fields are read before any slot is searched, so an id of 0 or above the catalogue
         // size throws here and nothing changes.
         Add_item.id = ItemData.Item[id_item-1].id;
@@ -89,22 +89,22 @@ public class InventorySystemScript : MonoBehaviour
         Add_item.item_icon = ItemData.Item[id_item - 1].item_icon;
         Add_item.Price = ItemData.Item[id_item - 1].Price;
         Add_item.PriceDollars = ItemData.Item[id_item - 1].PriceDollars;
-        // not_found actually means "handled"; setting it true stops both loops at the first match.
-        for (int i = 0; i < SlotNumber && not_found == false; i++)
+        // Setting found stops both loops at the first match.
+        for (int i = 0; i < SlotNumber && found == false; i++)
         {
             if (ItemPlayer[i].id == id_item)
             {
                 ItemPlayer[i].Amount += 1;
                 if (items_prefab[i] != null) items_prefab[i].transform.Find("Stack Amount").gameObject.GetComponent<Text>().text = "x" + ItemPlayer[i].Amount;
-                not_found = true;
+                found = true;
                 // The save key is per item id, not per slot, so the stored count follows the item
                 // wherever it sits.
                 PlayerPrefs.SetInt("item_id_amount" + id_item, ItemPlayer[i].Amount);
             }
         }
-        if (not_found == false)
+        if (found == false)
         {
-            for (int i = 0; i < SlotNumber && not_found == false; i++)
+            for (int i = 0; i < SlotNumber && found == false; i++)
             {
                 if (ItemPlayer[i].id == 0)
                 {
@@ -152,7 +152,7 @@ public class InventorySystemScript : MonoBehaviour
                         else items_prefab[i].transform.Find("CasePanel").transform.Find("SellItemDollars").transform.Find("PriceText").gameObject.GetComponent<Text>().text = "" + ItemPlayer[i].PriceDollars;
 
 
-                    not_found = true;
+                    found = true;
                 }
             }
         }
@@ -163,7 +163,7 @@ public class InventorySystemScript : MonoBehaviour
     /// </summary>
     public void RemoveItem(int id_item)
     {
-        bool not_found = false;
+        bool found = false;
         Remove_item.id = ItemData.Item[id_item - 1].id;
         Remove_item.Amount = ItemData.Item[id_item - 1].Amount;
         Remove_item.quality = ItemData.Item[id_item - 1].quality;
@@ -172,7 +172,7 @@ public class InventorySystemScript : MonoBehaviour
         Remove_item.item_icon = ItemData.Item[id_item - 1].item_icon;
         Remove_item.Price = ItemData.Item[id_item - 1].Price;
         Remove_item.PriceDollars = ItemData.Item[id_item - 1].PriceDollars;
-        for (int i = 0; i < SlotNumber && not_found == false; i++)
+        for (int i = 0; i < SlotNumber && found == false; i++)
         {
             if (ItemPlayer[i].id == Remove_item.id)
             {
@@ -184,7 +184,7 @@ public class InventorySystemScript : MonoBehaviour
 
                 }
                 else ItemPlayer[i].Amount -= 1;
-                not_found = true;
+                found = true;
                 if (items_prefab[i] != null) items_prefab[i].transform.Find("Stack Amount").gameObject.GetComponent<Text>().text = "x" + ItemPlayer[i].Amount;
                 // Writes the new count, 0 after the last unit, so a later load skips this item.
                 PlayerPrefs.SetInt("item_id_amount" + id_item, ItemPlayer[i].Amount);
