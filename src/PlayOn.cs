@@ -62,12 +62,6 @@ public class PlayOn : MonoBehaviour
     /// </summary>
     public static byte activebutton = 0;
 
-    private static Dictionary<string, int> pb;
-
-    private static Dictionary<string, int> pc;
-
-    private static Dictionary<string, int> pd;
-
     // Start is called before the first frame update
     void Start()
     {
