@@ -96,7 +96,6 @@ public class EndGame : MonoBehaviour {
 		// Integer division by the placing: with 2000, first place gives 2000, 7th gives 285 and
 		// 100th gives 20. A placing of "0" would throw here.
 		TotalBP = TotalBP + BPForRaiting / Convert.ToInt32(AlivePanelText.text);
-		TotalBP = Convert.ToInt32(TotalBP);
 	}
 
 	/// <summary>

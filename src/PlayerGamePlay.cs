@@ -256,7 +256,7 @@ public class PlayerGamePlay : MonoBehaviour
                     {
                         if (EnemyPlayers[i] == null)
                         {
-                           EnemyPlayers[i] = (GameObject)Instantiate(EnemyPlayersPrefab, new Vector3(0, 0, 0), Quaternion.identity, parentEnemy);
+                           EnemyPlayers[i] = Instantiate(EnemyPlayersPrefab, new Vector3(0, 0, 0), Quaternion.identity, parentEnemy);
                         }
                         // At equal coordinates both branches run and the right-hand placement
                         // wins.
